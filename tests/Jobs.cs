@@ -94,4 +94,113 @@ public class Jobs {
 		Assert.Contains("gameover: 3...", o);
 		Assert.True(Apple(1).activeSelf);
 	}
+
+	static Vector3 Facing(string name) { return Game.Find(name).transform.rotation * Vector3.forward; }
+
+	static Vector3 Toward(string from, string to) { return (Game.Find(to).transform.position - Game.Find(from).transform.position).normalized; }
+
+	// The body's velocity one frame after it is set.
+	static Vector3 After(string name, Vector3 velocity) {
+		Rigidbody body = Game.Find(name).GetComponent<Rigidbody>();
+		body.velocity = velocity;
+		Game.Do("wait 0.02");
+		return body.velocity;
+	}
+
+	[Fact]
+	public void InterstitialIsGooglesFirstThenChartboostsOnceCached() {
+		string o = Play("down 5 5");
+		Assert.Contains("Google: a blank interstitial shows", o);
+		Assert.DoesNotContain("Chartboost", o);
+		o = Game.Do("wait 5") + Game.Do("apple 60") + Game.Do("wait 4.5");
+		Assert.Contains("Chartboost: a blank interstitial shows", o);
+		Assert.DoesNotContain("Google", o);
+	}
+
+	[Fact]
+	public void KeysAndScreenArrowsSteerUntilTheBarrier() {
+		Play("click", "wait 5", "left 1");
+		Transform mcqn = Game.Find("mcqn").transform;
+		float y = mcqn.position.y;
+		Assert.True(y > 10);
+		Game.Do("barrier");
+		Game.Do("down -6 -3");
+		Game.Do("wait 1");
+		Game.Do("up");
+		Assert.Equal(y, mcqn.position.y); // no further that way
+		Game.Do("down 6 -3");
+		Game.Do("up");
+		Assert.True(mcqn.position.y < y);
+		y = mcqn.position.y;
+		Game.Do("right 1");
+		Assert.True(mcqn.position.y < y);
+	}
+
+	[Fact]
+	public void CarIsPushedOnBelow1200AndHeldBackAbove1500() {
+		Play();
+		Assert.True(After("car", Vector3.zero).x < -1200); // the car's forward is its left
+		Assert.Equal(-1300, After("car", new Vector3(-1300, 0, 0)).x);
+		Assert.True(After("car", new Vector3(-1600, 0, 0)).x > -1500);
+	}
+
+	[Fact]
+	public void EyesSliderDragsWithinItsBoundsAndIsSaved() {
+		Play("wait 1", "down 3 1.74", "drag 0 5", "up");
+		Assert.Equal(0, PlayerPrefs.GetFloat("eyes")); // the finger missed the slider
+		Game.Do("down 0 1.74");
+		Game.Do("drag 0 5");
+		Assert.Equal(5 / 3.48f * 100, PlayerPrefs.GetFloat("eyes"), 1);
+		Game.Do("drag 0 30");
+		Assert.Equal(11.2f / 3.48f * 100, PlayerPrefs.GetFloat("eyes"), 1);
+	}
+
+	[Fact]
+	public void CameraFollowsAndLooksAtTheCar() {
+		Play();
+		Game.Find("car").transform.position = new Vector3(100, 0, 0);
+		Game.Do("wait 1");
+		Assert.True(Vector3.Distance(Game.Find("camera").transform.position, new Vector3(102.072477f, -0.02666138f, 1.954361f)) < 0.01f);
+		Assert.True(Vector3.Distance(Facing("camera"), Toward("camera", "car")) < 0.01f);
+	}
+
+	[Fact]
+	public void FollowerPushesOnNearTheCarAndBackBeyond() {
+		Play();
+		Assert.True(After("follower", Vector3.zero).z > 0);
+		Game.Find("follower").transform.position = new Vector3(0, 0, -1000);
+		Assert.True(After("follower", Vector3.zero).z < 0);
+	}
+
+	[Fact]
+	public void OpponentsLapSetsAntipalos() {
+		Play("opponent start-finish", "opponent middle2", "opponent start-finish");
+		Assert.Equal(0, PlayerPrefs.GetInt("antipalos")); // middle1 was missed
+		Play("opponent start-finish", "opponent middle1", "opponent middle2");
+		Assert.Equal(0, PlayerPrefs.GetInt("antipalos"));
+		Game.Do("opponent start-finish");
+		Assert.Equal(1, PlayerPrefs.GetInt("antipalos"));
+	}
+
+	[Fact]
+	public void MarkerIsGreenNearTheCameraAndRedBeyond() {
+		Play();
+		Assert.Equal(Color.green, Game.Find("marker").renderer.material.color);
+		Game.Find("marker").transform.position = new Vector3(0, 0, 5000);
+		Game.Do("wait 0.02");
+		Assert.Equal(Color.red, Game.Find("marker").renderer.material.color);
+	}
+
+	[Fact]
+	public void BillboardTurnsToTheCamera() {
+		Play();
+		Game.Find("billboard").transform.position = new Vector3(10, 3, 0);
+		Game.Do("wait 1");
+		Assert.True(Vector3.Distance(Facing("billboard"), Toward("billboard", "camera")) < 0.01f);
+	}
+
+	[Fact]
+	public void CacheAsksTheAndroidActivity() {
+		Assert.Contains("Android: com.unity3d.player.UnityPlayer.currentActivity.cache()", Play("cache"));
+	}
 }
