@@ -197,9 +197,7 @@ namespace UnityEngine {
 		public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction; }
 	}
 
-	public struct RaycastHit {
-		public float distance;
-	}
+	public struct RaycastHit { }
 
 	public class Collider : Component {
 		public bool enabled = true;
@@ -216,7 +214,7 @@ namespace UnityEngine {
 				near = Math.Max(near, Math.Min((-h - o) / d, (h - o) / d));
 				far = Math.Min(far, Math.Max((-h - o) / d, (h - o) / d));
 			}
-			hitInfo = new RaycastHit { distance = near };
+			hitInfo = new RaycastHit();
 			return near <= far;
 		}
 	}
@@ -271,7 +269,7 @@ namespace UnityEngine {
 	// Text assets only: Resources/NAME.txt beside the build.
 	public static class Resources {
 		public static Object Load(string path, Type systemTypeInstance) {
-			return new TextAsset { name = path, text = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Resources", path + ".txt")) };
+			return new TextAsset { text = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Resources", path + ".txt")) };
 		}
 	}
 
@@ -285,7 +283,7 @@ namespace UnityEngine {
 		public static void DeleteAll() { prefs.Clear(); }
 	}
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Moved, Stationary, Ended }
 	public enum KeyCode { LeftArrow, RightArrow }
 
 	public struct Touch {
