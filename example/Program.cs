@@ -21,6 +21,9 @@ public static class Game {
 
 	public static GameObject Find(string name) { return Engine.objects.First(o => o.name == name); }
 
+	// Apple N in creation order: level 1's are 1-100, the next level's follow.
+	public static GameObject Apple(int n) { return Engine.objects.Where(o => o.name == "app(Clone)").ElementAt(n - 1); }
+
 	// A fresh scene and empty PlayerPrefs; returns what its first frames print.
 	public static string Load() {
 		Engine.objects.Clear();
@@ -111,7 +114,7 @@ public static class Game {
 				Command(new[] { "wait", w[1] });
 				Input.keys.Remove(key);
 				break;
-			case "apple": Meet("mcqn", Engine.objects.Where(o => o.name == "app(Clone)").ElementAt(int.Parse(w[1]) - 1)); break;
+			case "apple": Meet("mcqn", Apple(int.Parse(w[1]))); break;
 			case "barrier": Meet("mcqn", Find("baraplai")); break;
 			case "middle2": Meet("car", Find("middle2")); break;
 			case "opponent": Meet("opponent", Find(w[1])); break;

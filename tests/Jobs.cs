@@ -13,8 +13,6 @@ public class Jobs {
 		return Game.Load() + string.Concat(commands.Select(Game.Do));
 	}
 
-	static GameObject Apple(int n) { return Engine.objects.Where(o => o.name == "app(Clone)").ElementAt(n - 1); }
-
 	[Fact]
 	public void StartScreenShowsLevelOneGoalApplesAndMusic() {
 		string o = Play();
@@ -42,7 +40,7 @@ public class Jobs {
 	public void CoinHidesCountsAndSounds() {
 		Play("click", "wait 5");
 		string o = Game.Do("apple 1");
-		Assert.False(Apple(1).activeSelf);
+		Assert.False(Game.Apple(1).activeSelf);
 		Assert.Contains("total: Total Coins    1", o);
 		Assert.Contains("highscore: High Score     1", o);
 		Assert.Contains("sound plays right", o);
@@ -61,7 +59,7 @@ public class Jobs {
 		o = Game.Do("wait 1");
 		Assert.Contains("gameover: 3...", o);
 		Assert.Contains("total: Total Coins    0", o);
-		Assert.True(Apple(1).activeSelf);
+		Assert.True(Game.Apple(1).activeSelf);
 		Assert.Equal(2, PlayerPrefs.GetInt("highscore"));
 	}
 
@@ -92,7 +90,7 @@ public class Jobs {
 		Assert.Contains("gameover: Oops you left 17 coins... / Starting again get ready!!!", Game.Do("middle2"));
 		string o = Game.Do("wait 2");
 		Assert.Contains("gameover: 3...", o);
-		Assert.True(Apple(1).activeSelf);
+		Assert.True(Game.Apple(1).activeSelf);
 	}
 
 	static Vector3 Facing(string name) { return Game.Find(name).transform.rotation * Vector3.forward; }
