@@ -24,10 +24,10 @@ public static class Game {
 	// Apple N in creation order: level 1's are 1-100, the next level's follow.
 	public static GameObject Apple(int n) { return Engine.objects.Where(o => o.name == "app(Clone)").ElementAt(n - 1); }
 
-	// A fresh scene and empty PlayerPrefs; returns what its first frames print.
-	public static string Load() {
+	// A fresh scene and empty PlayerPrefs, or the PlayerPrefs kept when the game is opened again; returns what its first frames print.
+	public static string Load(bool relaunch = false) {
 		Engine.objects.Clear();
-		PlayerPrefs.DeleteAll();
+		if (!relaunch) PlayerPrefs.DeleteAll();
 		Input.touches = new Touch[0];
 		Input.keys.Clear();
 		shown.Clear();
@@ -163,7 +163,8 @@ public static class Game {
 		Console.WriteLine("camera at " + Find("camera").transform.position);
 		Console.WriteLine("marker colour " + Find("marker").renderer.material.color);
 		Console.WriteLine("billboard rotation " + Find("billboard").transform.rotation);
-		foreach (string key in new[] { "level", "epiase", "highscore", "antipalos" }) Console.WriteLine(key + " " + PlayerPrefs.GetInt(key));
+		Console.WriteLine("level " + PlayerPrefs.GetInt("level", 1));
+		foreach (string key in new[] { "epiase", "highscore", "antipalos" }) Console.WriteLine(key + " " + PlayerPrefs.GetInt(key));
 		Console.WriteLine("eyes " + PlayerPrefs.GetFloat("eyes", 50));
 	}
 

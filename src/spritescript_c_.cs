@@ -11,8 +11,6 @@ public class spritescript_c_ : MonoBehaviour {
 		
 		level();
 		
-		PlayerPrefs.SetInt("level", 1 );
-		
 	}
 	
 	public void level()

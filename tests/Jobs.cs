@@ -71,7 +71,7 @@ public class Jobs {
 			Game.Do("click");
 			Game.Do("wait 5");
 			for (int n = 1; n < goals[level - 1]; n++) Game.Do("apple " + n);
-			Assert.Equal(level, PlayerPrefs.GetInt("level"));
+			Assert.Equal(level, PlayerPrefs.GetInt("level", 1));
 			string o = Game.Do("apple " + goals[level - 1]) + Game.Do("wait 0.1");
 			Assert.Contains("gameover: Congratulations you completed / this level!!!", o);
 			Assert.Contains("level: Level " + (level + 1), o);
@@ -79,6 +79,9 @@ public class Jobs {
 		Assert.Equal(50, PlayerPrefs.GetInt("synol"));
 		Assert.Equal(100 + 150 + 200 + 300 + 300, Engine.objects.Count(o => o.name == "app(Clone)"));
 		Assert.Contains("instructions: You've completed the game!!!", Game.Do("show"));
+		Assert.Contains("level: Level 5", Game.Load(true));
+		Assert.Equal(5, PlayerPrefs.GetInt("level", 1));
+		Assert.Equal(300, Engine.objects.Count(o => o.name == "app(Clone)"));
 	}
 
 	[Fact]
