@@ -106,16 +106,16 @@ public class NewBehaviourScript : MonoBehaviour {
 	private bool ads1;
 	private bool ads;
 	private int deyt;
-	private DateTime aa2;
-	private DateTime aa3;
+	private DateTime trytime;
+	private DateTime laptime;
 	private bool akri;
 	void Start () {
 		
 		starttimer = 5;
 		
-		aa3 = System.DateTime.Now;
+		laptime = System.DateTime.Now;
 		
-		aa2 = System.DateTime.Now;
+		trytime = System.DateTime.Now;
 		
 		PlayerPrefs.SetInt("epiase", 0);
 		PlayerPrefs.SetInt("epiase1", 0);
@@ -140,7 +140,7 @@ public class NewBehaviourScript : MonoBehaviour {
 		
 		gameovertext = (TextMesh) gameover.transform.GetComponent (typeof(TextMesh));
 		
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		RequestInterstitial();
 		
 		mcqn.SetActive(false);
@@ -186,7 +186,7 @@ public class NewBehaviourScript : MonoBehaviour {
 	public void ksana()
 	{
 		PlayerPrefs.SetInt("epiase1", 0);
-		aa2 = System.DateTime.Now;
+		trytime = System.DateTime.Now;
 		timer = -0.1f;
 		mcqn.collider.enabled = false;
 		star2.SetActive(true);
@@ -196,7 +196,7 @@ public class NewBehaviourScript : MonoBehaviour {
 	
 	public void kerd()
 	{
-		aa2 = System.DateTime.Now;
+		trytime = System.DateTime.Now;
 		timer = -0.5f;
 		audio.Stop();
 		mcqn.collider.enabled = false;
@@ -292,7 +292,7 @@ public class NewBehaviourScript : MonoBehaviour {
 					mcqn.transform.rotation = antarxiq;
 					rigidbody.velocity = Vector3.zero;
 					
-					aa2 = System.DateTime.Now;
+					trytime = System.DateTime.Now;
 					PlayerPrefs.SetInt("posa", 0);
 					PlayerPrefs.SetInt("posa1", 0);
 					PlayerPrefs.SetInt("epiase", 0);
@@ -333,7 +333,7 @@ public class NewBehaviourScript : MonoBehaviour {
 				mcqn.transform.rotation = antarxiq;
 				rigidbody.velocity = Vector3.zero;
 				
-				aa2 = System.DateTime.Now;
+				trytime = System.DateTime.Now;
 				PlayerPrefs.SetInt("posa", 0);
 				PlayerPrefs.SetInt("posa1", 0);
 				PlayerPrefs.SetInt("epiase", 0);
@@ -393,7 +393,7 @@ public class NewBehaviourScript : MonoBehaviour {
 				
 				
 				
-				aa2 = System.DateTime.Now;
+				trytime = System.DateTime.Now;
 				PlayerPrefs.SetInt("posa", 0);
 				PlayerPrefs.SetInt("posa1", 0);
 				PlayerPrefs.SetInt("epiase", 0);
@@ -427,7 +427,7 @@ public class NewBehaviourScript : MonoBehaviour {
 					count.SetActive(true);
 					star.SetActive(false);
 					star2.SetActive(true);
-					aa2 = System.DateTime.Now;
+					trytime = System.DateTime.Now;
 					deyt = 0;
 					arxii = true;
 					
@@ -439,7 +439,7 @@ public class NewBehaviourScript : MonoBehaviour {
 					
 					rigidbody.velocity = Vector3.zero;
 					
-					aa2 = System.DateTime.Now;
+					trytime = System.DateTime.Now;
 					PlayerPrefs.SetInt("posa", 0);
 					PlayerPrefs.SetInt("posa1", 0);
 					PlayerPrefs.SetInt("epiase", 0);
@@ -466,7 +466,7 @@ public class NewBehaviourScript : MonoBehaviour {
 					count.SetActive(true);
 					star.SetActive(false);
 					star2.SetActive(true);
-					aa2 = System.DateTime.Now;
+					trytime = System.DateTime.Now;
 					deyt = 0;
 					pista1 = pista1 + 1;
 					
@@ -478,7 +478,7 @@ public class NewBehaviourScript : MonoBehaviour {
 					
 					arxii = true;
 					
-					aa2 = System.DateTime.Now;
+					trytime = System.DateTime.Now;
 					PlayerPrefs.SetInt("posa", 0);
 					PlayerPrefs.SetInt("posa1", 0);
 					PlayerPrefs.SetInt("epiase", 0);
@@ -510,16 +510,16 @@ public class NewBehaviourScript : MonoBehaviour {
 		else if( collision.gameObject.name == "middle2" )
 		{
 			
-			if(( System.DateTime.Now - aa3 ).TotalSeconds > 30)
+			if(( System.DateTime.Now - laptime ).TotalSeconds > 30)
 			{
 			
 			deyt = deyt + 1;
 			
-			aa3 = System.DateTime.Now;
+			laptime = System.DateTime.Now;
 		
 			if( deyt == 1 )
 			{
-			aa2 = System.DateTime.Now;
+			trytime = System.DateTime.Now;
 			timer = -4.5f;
 			audio.Stop();
 			star2.SetActive(true);

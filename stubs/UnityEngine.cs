@@ -310,6 +310,10 @@ namespace UnityEngine {
 		public static int sleepTimeout;
 	}
 
+	public static class SleepTimeout {
+		public const int NeverSleep = -1;
+	}
+
 	public static class Mathf {
 		public static int FloorToInt(float f) { return (int)Math.Floor(f); }
 	}
