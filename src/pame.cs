@@ -7,11 +7,11 @@ public class pame : MonoBehaviour {
 	private int alithia;
 	private string fileWriter;
 	private Vector3 asa;
-	private float aaaa;
+	private float height;
 	private float aresy;
-	private Vector3 xx;
-	private Vector3 xxx;
-	private Vector3 xxxx;
+	private Vector3 finger;
+	private Vector3 pickedscreen;
+	private Vector3 picked;
 	
 	private string filename = string.Empty;
 	private string fileNameBase = string.Empty;
@@ -26,10 +26,10 @@ public class pame : MonoBehaviour {
 		
 		eyestito = ( PlayerPrefs.GetFloat("eyes", 50) );
 		
-		aaaa = ( eyestito / 100 ) * 3.48f;
+		height = ( eyestito / 100 ) * 3.48f;
 
 		
-		gameObject.transform.localPosition = new Vector3( 0, aaaa, 0);
+		gameObject.transform.localPosition = new Vector3( 0, height, 0);
 	}
 	
 
@@ -54,9 +54,9 @@ public class pame : MonoBehaviour {
 			
 			gameObject.transform.localScale = new Vector3( 3,3,1);
 			
-			xxxx = gameObject.transform.position;
+			picked = gameObject.transform.position;
 		
-		xxx = cam.WorldToScreenPoint(gameObject.transform.position);
+		pickedscreen = cam.WorldToScreenPoint(gameObject.transform.position);
   		}
 		
 		
@@ -80,23 +80,22 @@ public class pame : MonoBehaviour {
 		{
 		
 		
-		Vector3 nana = cam.transform.InverseTransformPoint(0,0,0);
 		
-		xx = cam.ScreenToWorldPoint( new Vector3( xxx.x, Input.GetTouch(0).position.y , xxx.z) );
+		finger = cam.ScreenToWorldPoint( new Vector3( pickedscreen.x, Input.GetTouch(0).position.y , pickedscreen.z) );
 		
 		
 			
 			
-			if( xx.y >= 11.2f)
+			if( finger.y >= 11.2f)
 			{
-				xx.y = 11.2f;
+				finger.y = 11.2f;
 			}
-			else if( xx.y <= 0.2)
+			else if( finger.y <= 0.2)
 			{
-				xx.y = 0.2f;
+				finger.y = 0.2f;
 			}
 			
-		gameObject.transform.position = new Vector3( xxxx.x, xx.y, xxxx.z);
+		gameObject.transform.position = new Vector3( picked.x, finger.y, picked.z);
 		
 		eyestito = gameObject.transform.localPosition.y / 3.48f * 100;
 		

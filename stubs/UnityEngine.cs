@@ -116,11 +116,6 @@ namespace UnityEngine {
 			return position + rotation * Vector3.Scale(localScale, new Vector3(x, y, z));
 		}
 
-		public Vector3 InverseTransformPoint(float x, float y, float z) {
-			Vector3 p = new Quaternion(-rotation.x, -rotation.y, -rotation.z, rotation.w) * (new Vector3(x, y, z) - position);
-			return new Vector3(p.x / localScale.x, p.y / localScale.y, p.z / localScale.z);
-		}
-
 		public void LookAt(Transform target, Vector3 worldUp) {
 			rotation = Quaternion.LookRotation(target.position - position, worldUp);
 		}
