@@ -6,7 +6,7 @@ public class mila : MonoBehaviour {
 	public int a;
 	private string[] rocc;
 	private string[] rocca;
-	private int level = 150;
+	private int applecount = 150;
 	// Use this for initialization
 	void Start () {
 		milaa();
@@ -15,26 +15,25 @@ public class mila : MonoBehaviour {
 	public void milaa () {
 		
 		TextAsset rok = (TextAsset)Resources.Load ("rockcopy", typeof(TextAsset));
-		string stringRok = rok.text;
-		rocc = stringRok.Split ("\n" [0]);
+		rocc = rok.text.Split ("\n" [0]);
 		if( PlayerPrefs.GetInt("level", 1 ) == 1 )
 		{
-		level = 100;
+		applecount = 100;
 		}
 		else if( PlayerPrefs.GetInt("level",1 ) == 2 )
 		{
-		level = 150;	
+		applecount = 150;	
 		}
 		else if( PlayerPrefs.GetInt("level", 1 ) == 3 )
 		{
-		level = 200;	
+		applecount = 200;	
 		}
 		else if( PlayerPrefs.GetInt("level", 1 ) >= 4 )
 		{
-		level = 300;	
+		applecount = 300;	
 		}
 		
-		for( int i = 0; i < level;i ++ )
+		for( int i = 0; i < applecount;i ++ )
 		{
 			rocca  = rocc[i].Split(" "[0]);
 		Instantiate(app, new Vector3( float.Parse(rocca[0]), float.Parse(rocca[1]) - 5 ,  float.Parse(rocca[2]) ),  transform.rotation );
