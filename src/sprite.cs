@@ -2,8 +2,8 @@ using UnityEngine;
 
 public class sprite : MonoBehaviour {
 	public Sprite[] sp;
-	SpriteRenderer textmesh;
-	private int a = 1;
+	SpriteRenderer spriterenderer;
+	private int first = 1;
 	// Use this for initialization
 	void Start () {
 	
@@ -14,18 +14,18 @@ public class sprite : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		if( a == 1 )
+		if( first == 1 )
 		{
-			a = 0;
-			textmesh = (SpriteRenderer) gameObject.transform.GetComponent (typeof(SpriteRenderer));
+			first = 0;
+			spriterenderer = (SpriteRenderer) gameObject.transform.GetComponent (typeof(SpriteRenderer));
 			
 		if( PlayerPrefs.GetInt("posa") <= 50 )
 		{
-			textmesh.sprite = sp[0];
+			spriterenderer.sprite = sp[0];
 		}
 		else
 		{
-			textmesh.sprite = sp[1];
+			spriterenderer.sprite = sp[1];
 		}
 		}
 		
