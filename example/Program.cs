@@ -1,4 +1,4 @@
-// The start: does the engine's part for the game in src/. It loads the scene of ../shared/design.md, runs
+// The start: does the engine's part for the game in src/. It loads the game's scene, runs
 // frames of 1/60 s and passes on the commands typed on standard input, one a line (README.md lists them),
 // then prints each text that changed on screen and what the speakers, ads, Android and Debug printed.
 using System;
